@@ -1,0 +1,133 @@
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Media;
+using Xunit;
+
+// One window and one GL context at a time: the tests run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WindowsGame1.Tests
+{
+    public class GameTests
+    {
+        const int menu = 0, game = 1, paused = 2, win = 3, banco = 4;
+
+        internal static T Get<T>(object o, string field) =>
+            (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        static void Set(object o, string field, object value) =>
+            o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(o, value);
+
+        internal static Pong Start()
+        {
+            var pong = new Pong();
+            pong.RunOneFrame();
+            // No power-up spawns at random in the middle of a test.
+            Set(pong, "randPow", int.MaxValue);
+            return pong;
+        }
+
+        [Fact]
+        public void StartsOnTheMenuWithAllContentAndASong()
+        {
+            using var pong = Start();
+            Assert.Equal(menu, Get<int>(pong, "gameState"));
+            Assert.Equal(MediaState.Playing, MediaPlayer.State);
+        }
+
+        [Fact]
+        public void ClassicBallOutScoresForTheOtherSideAndSevenWithALeadOfTwoWins()
+        {
+            using var pong = Start();
+            var ball = Get<Object>(pong, "ball");
+            var (p1, p2) = (Get<Player>(pong, "player1"), Get<Player>(pong, "player2"));
+            Set(pong, "gameState", game);
+            ball.Position = new Vector2(-50, 50);
+            pong.RunOneFrame();
+            Assert.Equal((0, 1), (p1.Score, p2.Score));
+            Assert.Equal(paused, Get<int>(pong, "gameState"));
+            Assert.Equal(new Vector2(400, 240), ball.Position);
+
+            // The score is judged on the next frame of play.
+            (p1.Score, p2.Score) = (7, 6);
+            Set(pong, "gameState", game);
+            pong.RunOneFrame();
+            Assert.Equal(game, Get<int>(pong, "gameState"));
+
+            p2.Score = 5;
+            pong.RunOneFrame();
+            Assert.Equal(win, Get<int>(pong, "gameState"));
+            Assert.Equal(1, Get<int>(pong, "playerWin"));
+            Assert.Equal((0, 0), (p1.Score, p2.Score));
+        }
+
+        [Fact]
+        public void BounceModeGivesTheRallysMiddleCrossingsToTheScorer()
+        {
+            using var pong = Start();
+            var ball = Get<Object>(pong, "ball");
+            Set(pong, "gameState", banco);
+            pong.RunOneFrame(); // the serve, from the middle, is no crossing
+            foreach (var x in new float[] { 200, 400, 200, 400, 200 })
+            {
+                ball.Position = new Vector2(x, 100);
+                pong.RunOneFrame();
+            }
+            ball.Position = new Vector2(850, 50);
+            pong.RunOneFrame();
+            Assert.Equal(2, Get<Player>(pong, "player1").Score);
+            Assert.Equal(paused, Get<int>(pong, "gameState"));
+        }
+
+        [Fact]
+        public void EnlargementTakenByTheBallSwapsInPadTAndEndsAfterFifteenSeconds()
+        {
+            using var pong = Start();
+            var item = Get<Powerup>(pong, "powerup");
+            var p1 = Get<Player>(pong, "player1");
+            Set(pong, "gameState", game);
+            item.Initialize("Enlargement"); // in the middle, under the ball going right: player 1's
+            pong.RunOneFrame();
+            Assert.True(item.IsActive);
+            Assert.Equal(144, p1.Texture.Height);
+
+            item.PowerTimer = 16000;
+            pong.RunOneFrame();
+            Assert.False(item.IsActive);
+            Assert.Equal(96, p1.Texture.Height);
+        }
+
+        [Fact]
+        public void DoubleBallScoresWhenOutAndEndsOnThePoint()
+        {
+            using var pong = Start();
+            var item = Get<Powerup>(pong, "powerup");
+            Set(pong, "gameState", game);
+            item.Initialize("Double Ball");
+            pong.RunOneFrame();
+            Assert.True(item.IsActive);
+
+            Get<Object>(pong, "ball2").Position = new Vector2(-50, 50);
+            pong.RunOneFrame();
+            Assert.Equal(1, Get<Player>(pong, "player2").Score);
+            Assert.False(item.IsActive);
+            Assert.Equal(paused, Get<int>(pong, "gameState"));
+        }
+
+        [Fact]
+        public void VictoryReturnsToTheMenuWithScoresResetAfterEightSeconds()
+        {
+            using var pong = Start();
+            var p1 = Get<Player>(pong, "player1");
+            p1.Score = 3;
+            Set(pong, "gameState", win);
+            pong.RunOneFrame();
+            Assert.Equal(win, Get<int>(pong, "gameState"));
+
+            Set(pong, "timeSpended", 8000);
+            pong.RunOneFrame();
+            Assert.Equal(menu, Get<int>(pong, "gameState"));
+            Assert.Equal(0, p1.Score);
+        }
+    }
+}
