@@ -196,9 +196,9 @@ namespace WindowsGame1
             if(power.IsActive && power.Name == "Lol")
             {
                 if (powerPlayer.PlayerNumber == 2)
-                    dir += new Vector2(0.03f, 0.0f);
-                else
                     dir += new Vector2(-0.03f, 0.0f);
+                else
+                    dir += new Vector2(0.03f, 0.0f);
             }
 
 

@@ -149,10 +149,10 @@ namespace WindowsGame1.Tests
         }
 
         [Fact]
-        public void LolPushesTheBallTowardTheHoldersSide()
+        public void LolPushesTheBallAwayFromTheHoldersSide()
         {
             var (p1, p2) = (Pad(1), Pad(2));
-            foreach (var (holder, sign) in new[] { (p1, -1), (p2, 1) })
+            foreach (var (holder, sign) in new[] { (p1, 1), (p2, -1) })
             {
                 var ball = Ball(400, 100, Vector2.UnitY);
                 ball.Update(Ms(20), p1.Hitbox, p2.Hitbox, Power("Lol", true), holder, default);
