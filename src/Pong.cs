@@ -469,7 +469,8 @@ namespace WindowsGame1
                             ball.Direction = new Vector2(ball.Direction.X - 0.5f, ball.Direction.Y);
 
                         ball.Speed = 0.3f;
-                        // Every point goes back to the serve-wait state until Space is pressed.
+                        // Every point goes back to the serve-wait state until Space is pressed,
+                        // unless the win check below, which reads gameChosen, ends the match.
                         gameState = paused;
                         // Ball-related power-ups end when a point is scored. The timed pad and
                         // Invincibility effects keep running on their own timers.
@@ -507,7 +508,7 @@ namespace WindowsGame1
                         songPlayed = "tension";
                     }
 
-                    if (gameState == game)
+                    if (gameChosen == game)
                     {
                         // Classic mode: first to 7 with a lead of at least 2. For example, 7-5
                         // wins and 7-6 plays on.
@@ -529,7 +530,7 @@ namespace WindowsGame1
                             player2.Score = 0;
                         }
                     }
-                    else if (gameState == banco)
+                    else if (gameChosen == banco)
                     {
                         // Bounce mode needs 42 points, since each point awards a whole rally's
                         // bounces. The lead of 2 rule is the same.

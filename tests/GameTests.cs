@@ -48,15 +48,15 @@ namespace WindowsGame1.Tests
             Assert.Equal(paused, Get<int>(pong, "gameState"));
             Assert.Equal(new Vector2(400, 240), ball.Position);
 
-            // The score is judged on the next frame of play.
-            (p1.Score, p2.Score) = (7, 6);
-            Set(pong, "gameState", game);
-            pong.RunOneFrame();
-            Assert.Equal(game, Get<int>(pong, "gameState"));
-
-            p2.Score = 5;
-            pong.RunOneFrame();
-            Assert.Equal(win, Get<int>(pong, "gameState"));
+            // 7-6 plays on; 7-5 wins on the point itself, with no serve screen first.
+            foreach (var (other, state) in new[] { (6, paused), (5, win) })
+            {
+                (p1.Score, p2.Score) = (6, other);
+                Set(pong, "gameState", game);
+                ball.Position = new Vector2(850, 50);
+                pong.RunOneFrame();
+                Assert.Equal(state, Get<int>(pong, "gameState"));
+            }
             Assert.Equal(1, Get<int>(pong, "playerWin"));
             Assert.Equal((0, 0), (p1.Score, p2.Score));
         }
