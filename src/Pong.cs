@@ -429,15 +429,16 @@ namespace WindowsGame1
                                 if (ball.Position.X > screenWidth / 2)
                                 {
                                     // In bounce mode the scorer gains the bounce count of the
-                                    // rally, which then restarts from 0. For example, 5 middle
-                                    // crossings give 5 points.
+                                    // rally, which then restarts from -1 so that the serve from
+                                    // the center is not counted. For example, 5 middle crossings
+                                    // give 5 points.
                                     player1.Score += bounced;
-                                    bounced = 0;
+                                    bounced = -1;
                                 }
                                 else if (ball.Position.X < screenWidth / 2)
                                 {
                                     player2.Score += bounced;
-                                    bounced = 0;
+                                    bounced = -1;
                                 }
                             }
                             else
@@ -445,12 +446,12 @@ namespace WindowsGame1
                                 if (ball2.Position.X > screenWidth / 2)
                                 {
                                     player1.Score += bounced;
-                                    bounced = 0;
+                                    bounced = -1;
                                 }
                                 else if (ball2.Position.X < screenWidth / 2)
                                 {
                                     player2.Score += bounced;
-                                    bounced = 0;
+                                    bounced = -1;
                                 }
                             }
                         }
@@ -458,6 +459,9 @@ namespace WindowsGame1
                         // Re-serve from the center with a random direction. Y is never negative,
                         // so the serve always goes downward or level.
                         ball.Position = new Vector2((float)(screenWidth / 2), (float)(screenHeight / 2));
+                        // Even when the second ball scored, the serve's own pass over the middle is
+                        // counted, taking bounced from -1 to 0.
+                        middle = false;
                         ball.Direction = new Vector2((float)rand.NextDouble() * 2 - 1, (float)rand.NextDouble());
 
                         // Pushes X away from zero when the serve is too vertical (|X/Y| < 0.5), so

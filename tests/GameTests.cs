@@ -75,8 +75,22 @@ namespace WindowsGame1.Tests
             }
             ball.Position = new Vector2(850, 50);
             pong.RunOneFrame();
-            Assert.Equal(2, Get<Player>(pong, "player1").Score);
+            var p1 = Get<Player>(pong, "player1");
+            Assert.Equal(2, p1.Score);
             Assert.Equal(paused, Get<int>(pong, "gameState"));
+
+            // Later serves are no crossing either; 42 with a lead of 2 wins on the point itself.
+            foreach (var (before, state, after) in new[] { (2, paused, 3), (41, win, 0) })
+            {
+                p1.Score = before;
+                Set(pong, "gameState", banco);
+                foreach (var x in new float[] { 400, 200, 400, 850 })
+                {
+                    ball.Position = new Vector2(x, 100);
+                    pong.RunOneFrame();
+                }
+                Assert.Equal((state, after), (Get<int>(pong, "gameState"), p1.Score));
+            }
         }
 
         [Fact]
