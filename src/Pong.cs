@@ -565,14 +565,15 @@ namespace WindowsGame1
                     break;
 
                 case win:
-                    // The victory screen lasts 8 seconds, then both players are reset and the game
-                    // returns to the menu.
+                    // The victory screen lasts 8 seconds, then both players and the bounce count
+                    // are reset and the game returns to the menu.
                     if (timeSpended >= 8000)
                     {
                         gameState = menu;
                         timeSpended = 0;
                         player1.Reinitialize();
                         player2.Reinitialize();
+                        bounced = -1;
                     }
                     break;
             }

@@ -129,11 +129,19 @@ namespace WindowsGame1.Tests
         }
 
         [Fact]
-        public void VictoryReturnsToTheMenuWithScoresResetAfterEightSeconds()
+        public void VictoryReturnsToTheMenuWithScoresAndCrossingsResetAfterEightSeconds()
         {
             using var pong = Start();
             var p1 = Get<Player>(pong, "player1");
+            var ball = Get<Object>(pong, "ball");
+            Set(pong, "gameState", game); // crossings of a classic match
+            foreach (var x in new float[] { 200, 400, 200 })
+            {
+                ball.Position = new Vector2(x, 100);
+                pong.RunOneFrame();
+            }
             p1.Score = 3;
+            ball.Position = new Vector2(400, 240);
             Set(pong, "gameState", win);
             pong.RunOneFrame();
             Assert.Equal(win, Get<int>(pong, "gameState"));
@@ -141,6 +149,13 @@ namespace WindowsGame1.Tests
             Set(pong, "timeSpended", 8000);
             pong.RunOneFrame();
             Assert.Equal(menu, Get<int>(pong, "gameState"));
+            Assert.Equal(0, p1.Score);
+
+            // A bounce match started from the menu (H) counts only its own crossings.
+            Set(pong, "gameState", banco);
+            pong.RunOneFrame();
+            ball.Position = new Vector2(850, 50);
+            pong.RunOneFrame();
             Assert.Equal(0, p1.Score);
         }
     }
