@@ -27,6 +27,16 @@ namespace WindowsGame1.Tests
             return pong;
         }
 
+        // One frame with the ball put at each X in turn, at a height clear of both paddles.
+        static void PlayAt(Pong pong, params float[] xs)
+        {
+            foreach (var x in xs)
+            {
+                Get<Object>(pong, "ball").Position = new Vector2(x, 100);
+                pong.RunOneFrame();
+            }
+        }
+
         [Fact]
         public void StartsOnTheMenuWithAllContentAndASong()
         {
@@ -65,16 +75,9 @@ namespace WindowsGame1.Tests
         public void BounceModeGivesTheRallysMiddleCrossingsToTheScorer()
         {
             using var pong = Start();
-            var ball = Get<Object>(pong, "ball");
             Set(pong, "gameState", banco);
             pong.RunOneFrame(); // the serve, from the middle, is no crossing
-            foreach (var x in new float[] { 200, 400, 200, 400, 200 })
-            {
-                ball.Position = new Vector2(x, 100);
-                pong.RunOneFrame();
-            }
-            ball.Position = new Vector2(850, 50);
-            pong.RunOneFrame();
+            PlayAt(pong, 200, 400, 200, 400, 200, 850);
             var p1 = Get<Player>(pong, "player1");
             Assert.Equal(2, p1.Score);
             Assert.Equal(paused, Get<int>(pong, "gameState"));
@@ -84,11 +87,7 @@ namespace WindowsGame1.Tests
             {
                 p1.Score = before;
                 Set(pong, "gameState", banco);
-                foreach (var x in new float[] { 400, 200, 400, 850 })
-                {
-                    ball.Position = new Vector2(x, 100);
-                    pong.RunOneFrame();
-                }
+                PlayAt(pong, 400, 200, 400, 850);
                 Assert.Equal((state, after), (Get<int>(pong, "gameState"), p1.Score));
             }
         }
@@ -135,11 +134,7 @@ namespace WindowsGame1.Tests
             var p1 = Get<Player>(pong, "player1");
             var ball = Get<Object>(pong, "ball");
             Set(pong, "gameState", game); // crossings of a classic match
-            foreach (var x in new float[] { 200, 400, 200 })
-            {
-                ball.Position = new Vector2(x, 100);
-                pong.RunOneFrame();
-            }
+            PlayAt(pong, 200, 400, 200);
             p1.Score = 3;
             ball.Position = new Vector2(400, 240);
             Set(pong, "gameState", win);
@@ -153,9 +148,7 @@ namespace WindowsGame1.Tests
 
             // A bounce match started from the menu (H) counts only its own crossings.
             Set(pong, "gameState", banco);
-            pong.RunOneFrame();
-            ball.Position = new Vector2(850, 50);
-            pong.RunOneFrame();
+            PlayAt(pong, 400, 850);
             Assert.Equal(0, p1.Score);
         }
     }
