@@ -23,7 +23,7 @@ namespace WindowsGame1
         /// Second play mode: scores by bounce count instead of one point per ball out. It shares
         /// the game case in Update and Draw.
         /// </summary>
-        private const int banco = 4;
+        private const int bounce = 4;
 
         //game managment
         private GraphicsDeviceManager graphics;
@@ -55,7 +55,7 @@ namespace WindowsGame1
         /// </summary>
         private bool middle;
         /// <summary>
-        /// Holds which play mode (game or banco) to resume from the paused state. It is set every
+        /// Holds which play mode (game or bounce) to resume from the paused state. It is set every
         /// frame while playing, so a serve always returns to the last mode played.
         /// </summary>
         private int gameChosen;
@@ -214,11 +214,11 @@ namespace WindowsGame1
                     }
 
                     if (keyBState.IsKeyDown(Keys.H))
-                        gameState = banco;
+                        gameState = bounce;
                     break;
 
                 case game:
-                case banco:
+                case bounce:
                     // Recorded every frame, so leaving to the paused state and pressing Space
                     // resumes the same mode.
                     gameChosen = gameState;
@@ -422,7 +422,7 @@ namespace WindowsGame1
                                     player2.Score += 1;
                             }
                         }
-                        if (gameState == banco)
+                        if (gameState == bounce)
                         {
                             if (isBallOut(player1.Position, player2.Position, ball.Position, ball2.Position) == 1)
                             {
@@ -534,7 +534,7 @@ namespace WindowsGame1
                             player2.Score = 0;
                         }
                     }
-                    else if (gameChosen == banco)
+                    else if (gameChosen == bounce)
                     {
                         // Bounce mode needs 42 points, since each point awards a whole rally's
                         // bounces. The lead of 2 rule is the same.
@@ -600,7 +600,7 @@ namespace WindowsGame1
                     break;
 
                 case game:
-                case banco:
+                case bounce:
 
                     bg1.Draw(spriteBatch, gameTime);
                     bg2.Draw(spriteBatch, gameTime);

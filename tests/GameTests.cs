@@ -10,7 +10,7 @@ namespace WindowsGame1.Tests
 {
     public class GameTests
     {
-        const int menu = 0, game = 1, paused = 2, win = 3, banco = 4;
+        const int menu = 0, game = 1, paused = 2, win = 3, bounce = 4;
 
         internal static T Get<T>(object o, string field) =>
             (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
@@ -75,7 +75,7 @@ namespace WindowsGame1.Tests
         public void BounceModeGivesTheRallysMiddleCrossingsToTheScorer()
         {
             using var pong = Start();
-            Set(pong, "gameState", banco);
+            Set(pong, "gameState", bounce);
             pong.RunOneFrame(); // the serve, from the middle, is no crossing
             PlayAt(pong, 200, 400, 200, 400, 200, 850);
             var p1 = Get<Player>(pong, "player1");
@@ -86,7 +86,7 @@ namespace WindowsGame1.Tests
             foreach (var (before, state, after) in new[] { (2, paused, 3), (41, win, 0) })
             {
                 p1.Score = before;
-                Set(pong, "gameState", banco);
+                Set(pong, "gameState", bounce);
                 PlayAt(pong, 400, 200, 400, 850);
                 Assert.Equal((state, after), (Get<int>(pong, "gameState"), p1.Score));
             }
@@ -147,7 +147,7 @@ namespace WindowsGame1.Tests
             Assert.Equal(0, p1.Score);
 
             // A bounce match started from the menu (H) counts only its own crossings.
-            Set(pong, "gameState", banco);
+            Set(pong, "gameState", bounce);
             PlayAt(pong, 400, 850);
             Assert.Equal(0, p1.Score);
         }
