@@ -193,7 +193,7 @@ namespace WindowsGame1
 
             // Plays a random soundtrack entry whenever the current song finishes. This includes
             // the end of the victory song, since IsRepeating is false.
-            if((MediaPlayer.State == MediaState.Stopped))
+            if (MediaPlayer.State == MediaState.Stopped)
             {
                 PlayNewSound();
             }
@@ -458,7 +458,7 @@ namespace WindowsGame1
 
                         // Re-serve from the center with a random direction. Y is never negative,
                         // so the serve always goes downward or level.
-                        ball.Position = new Vector2((float)(screenWidth / 2), (float)(screenHeight / 2));
+                        ball.Position = new Vector2(screenWidth / 2, screenHeight / 2);
                         // Even when the second ball scored, the serve's own pass over the middle is
                         // counted, taking bounced from -1 to 0.
                         middle = false;

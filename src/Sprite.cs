@@ -65,7 +65,7 @@ namespace WindowsGame1
         {
             // Loading also makes the sprite visible, so a sprite hidden earlier shows again after
             // a reload.
-            texture = content.Load<Texture2D>(@assetName);
+            texture = content.Load<Texture2D>(assetName);
             isVisible = true;
         }
         public virtual void Update(GameTime gameTime)
